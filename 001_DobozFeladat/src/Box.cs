@@ -40,6 +40,7 @@ namespace DobozFeladat
                         SetChildParentProperties(newbox);
                         return true;
                     }
+                    return false;
                 } else if (Type == 'B')
                 {
                     return false;
