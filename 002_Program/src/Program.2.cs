@@ -19,6 +19,10 @@ namespace Program
             char[] AllBoxes = File.ReadAllText(filePath).ToCharArray();
 
             TaskBWithDefectiveBoxes(AllBoxes);
+            Sorozat.ComputeCollatz(1000000);
+            Feladat3.Feladat_3();
+            VirusVoid.ListAllInfectionTreeVoid();
+            VirusVoid.Previous();
         }
 
         /// <summary>

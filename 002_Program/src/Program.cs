@@ -14,7 +14,7 @@ class Doboz
 }
 class Feladat3
 {
-	static void Feladat_3()
+	public static void Feladat_3()
 	{
 		// Collects every four-digit prime; each is also printed with its digits sorted, so primes
 		// that are anagrams of each other show the same key.
