@@ -9,11 +9,16 @@ namespace Tests
         [Fact]
         public void ProgramPrintsOpenChainsAndBothFigures()
         {
-            // The 25th A is defective: the B after it opens a place of its own and stays open,
-            // while the C goes into the defective A.
-            string input = string.Concat(Enumerable.Repeat("AC", 24)) + "ABC";
+            // The 25th A is defective: the B after it opens a place of its own, while the C goes
+            // into the defective A. Two more A make three places open at once before the last C
+            // closes the B, and the line break at the end is no box.
+            string input = string.Concat(Enumerable.Repeat("AC", 24)) + "ABCAAC\n";
             string[] output = ProgramRunner.Run(typeof(Box), 5, ("fordulo_3/forrasok/dobozok.txt", input));
-            Assert.Equal(new[] { "B", "Maximum length needed: 1", "Total box place needed: 26" }, output);
+            Assert.Equal(new[] { "A", "A", "Maximum length needed: 3", "Total box place needed: 28" }, output);
+
+            // The place that the last box opens counts too.
+            output = ProgramRunner.Run(typeof(Box), 5, ("fordulo_3/forrasok/dobozok.txt", "AA"));
+            Assert.Equal("Maximum length needed: 2", output[2]);
         }
 
         [Fact]

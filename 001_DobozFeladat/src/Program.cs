@@ -11,7 +11,7 @@ namespace DobozFeladat
         static void Main(string[] args)
         {
             string filePath = "../../../../../fordulo_3/forrasok/dobozok.txt";
-            char[] lines = File.ReadAllText(filePath).ToCharArray();
+            char[] lines = string.Concat(File.ReadAllLines(filePath)).ToCharArray();
             int numberOfA = 0;
             int numberOfB = 0;
             int maxNumberOfBoxesIn = 0;
@@ -50,11 +50,6 @@ namespace DobozFeladat
                     }
                 }
 
-                if(Boxes.Count > maxNumberOfBoxesIn)
-                {
-                    maxNumberOfBoxesIn = Boxes.Count;
-                }
-
                 // No chain took the box, so it starts a new chain and takes one more crate place.
                 if(b.Parent == null)
                 {
@@ -65,6 +60,11 @@ namespace DobozFeladat
                 // This runs after the add, so a new chain that is already finished, such as a lone
                 // C, never stays in the list.
                 Boxes.RemoveAll(x => x.ReadyForPackaging());
+
+                if(Boxes.Count > maxNumberOfBoxesIn)
+                {
+                    maxNumberOfBoxesIn = Boxes.Count;
+                }
                 
                 
             }
@@ -77,7 +77,7 @@ namespace DobozFeladat
                 length += brick.PrintBoxRecursively().Count();
             }
 
-            Console.WriteLine(string.Format("Maximum length needed: {0}",length));
+            Console.WriteLine(string.Format("Maximum length needed: {0}",maxNumberOfBoxesIn));
             Console.WriteLine(string.Format("Total box place needed: {0}", totalCratesNeeded));
         }
     }

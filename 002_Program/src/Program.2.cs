@@ -16,7 +16,7 @@ namespace Program
         static void Main(string[] args)
         {
             string filePath = @"../../../forrasok/dobozok.txt";
-            char[] AllBoxes = File.ReadAllText(filePath).ToCharArray();
+            char[] AllBoxes = string.Concat(File.ReadAllLines(filePath)).ToCharArray();
 
             TaskBWithDefectiveBoxes(AllBoxes);
             Sorozat.ComputeCollatz(1000000);
