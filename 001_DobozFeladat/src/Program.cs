@@ -69,12 +69,9 @@ namespace DobozFeladat
                 
             }
 
-            int length = 0;
             foreach (var brick in Boxes)
             {
-                // Each PrintBoxRecursively call returns one character, so this adds one for every
-                // chain still open.
-                length += brick.PrintBoxRecursively().Count();
+                brick.PrintBoxRecursively();
             }
 
             Console.WriteLine(string.Format("Maximum length needed: {0}",maxNumberOfBoxesIn));
