@@ -11,19 +11,19 @@ namespace DobozFeladat
         static void Main(string[] args)
         {
             string filePath = "../../../../../fordulo_3/forrasok/dobozok.txt";
-            char[] lines = string.Concat(File.ReadAllLines(filePath)).ToCharArray();
+            char[] boxTypes = string.Concat(File.ReadAllLines(filePath)).ToCharArray();
             int numberOfA = 0;
             int numberOfB = 0;
             int maxNumberOfBoxesIn = 0;
             int totalCratesNeeded = 0;
 
-            foreach (char line in lines)
+            foreach (char boxType in boxTypes)
             {
 
                 // A and B are counted separately, so the 25th, 50th and later A or B are
                 // defective. C boxes are never defective.
                 bool isDefected = false;
-                if(line == 'A')
+                if(boxType == 'A')
                 {
                     numberOfA++;
                     if (numberOfA % 25 == 0)
@@ -31,7 +31,7 @@ namespace DobozFeladat
                         isDefected = true;
                     }
                 }
-                if (line == 'B')
+                if (boxType == 'B')
                 {
                     numberOfB++;
                     if (numberOfB % 25 == 0)
@@ -41,11 +41,11 @@ namespace DobozFeladat
                 }
 
 
-                Box b = new Box(line,isDefected);
+                Box b = new Box(boxType,isDefected);
 
                 // Chains are tried in list order, and the first one that accepts the box wins.
-                foreach (var brick in Boxes) { 
-                    if(brick.AddedChild(b)){
+                foreach (var chain in Boxes) { 
+                    if(chain.AddedChild(b)){
                         break;
                     }
                 }
@@ -69,9 +69,9 @@ namespace DobozFeladat
                 
             }
 
-            foreach (var brick in Boxes)
+            foreach (var chain in Boxes)
             {
-                brick.PrintBoxRecursively();
+                chain.PrintBoxRecursively();
             }
 
             Console.WriteLine(string.Format("Maximum length needed: {0}",maxNumberOfBoxesIn));
