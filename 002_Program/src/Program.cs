@@ -38,7 +38,7 @@ namespace Program
 
             foreach (char boxType in AllBoxes)
             {
-                bool addedToExistingList = true;
+                bool needsNewLocation = true;
                 bool isDefect = false;
 
                 if (boxType == 'A')
@@ -69,12 +69,12 @@ namespace Program
                     {
                         list.Add(newBox);
 
-                        addedToExistingList = false;
+                        needsNewLocation = false;
                         break;
                     }
                 }
 
-                if (addedToExistingList)
+                if (needsNewLocation)
                 {
                     Boxes.Add(new List<(char, bool)> { newBox });
                 }
@@ -100,7 +100,6 @@ namespace Program
             char outerType = outer.Item1;
             bool isOuterDefect = outer.Item2;
             char innerType = inner.Item1;
-            bool isInnerDefect = inner.Item2;
 
             // 'A' boxes can only contain 'B' or 'C' boxes, unless they are defective (then only 'C')
             if (outerType == 'A')

@@ -38,16 +38,12 @@ namespace Program
         }
         public static void CollatzLengthWithPrint(long n)
         {
-            long startValue = n;
-            int length = 0;
-
             while (n != 1)
             {
                 if (n % 2 == 0)
                     n /= 2;
                 else
                     n = 3 * n + 1;
-                length++;
                 Console.WriteLine(n);
             }
 
